@@ -16,9 +16,9 @@ namespace ComiketCircleCheckListTwitterLink
         public static bool RegistUserAccount()
         {
             //tokenを取得
-            OAuth.OAuthSession tempToken = OAuth.Authorize("YOUR_API_KEY", "YOUR_API_SECRET", "oob");
+            OAuth.OAuthSession tempToken = OAuth.Authorize(MainForm.ConsumerKey, MainForm.ConsumerKeySercret, "oob");
             MessageBox.Show("アカウントが登録されていません。認証してください。", "初回起動処理", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            Process.Start(tempToken.AuthorizeUri.ToString());
+            UrlOpener.Open(tempToken.AuthorizeUri.ToString());
             // The same request token is reused on every pass, so a mistyped PIN can be entered
             // again without reopening the browser.
             while (true)

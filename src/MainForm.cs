@@ -39,6 +39,12 @@ namespace ComiketCircleCheckListTwitterLink
 
             var utf8EncodingObject = Encoding.GetEncoding("UTF-8");
 
+            //config.xmlがなければアカウントを登録し、キャンセルされたら何もせずに終了
+            if (!CheckFirstBootUp() && !AccountControl.RegistUserAccount())
+            {
+                Environment.Exit(0);
+            }
+
             //config.xmlから設定を読み込みます
             Settings.LoadFromXmlFile();
             // Tokens are kept in the settings as Base64 of UTF-8 text and decoded here before use.
@@ -131,7 +137,7 @@ namespace ComiketCircleCheckListTwitterLink
         private void selectedUserScreenNameLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // The label shows "@name"; the @ is stripped to build the profile URL.
-            Process.Start("https://twitter.com/" + selectedUserScreenNameLinkLabel.Text.Replace("@", ""));
+            UrlOpener.Open("https://twitter.com/" + selectedUserScreenNameLinkLabel.Text.Replace("@", ""));
         }
 
         private void selectedUserIconPictureBox_LoadCompleted(object sender, AsyncCompletedEventArgs e)
