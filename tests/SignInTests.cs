@@ -30,6 +30,7 @@ namespace ComiketCircleCheckListTwitterLink.Tests
             }))
             {
                 form = new MainForm();
+                Application.ThreadException -= MainForm.Application_ThreadException;
                 Assert.Equal(new[] { "アカウントが登録されていません。認証してください。", "認証できませんでした。PINが合っているか確認してください。", "認証に成功しました！" }, driver.Messages);
             }
             Assert.Contains("summer", Field<ComboBox>(form, "listSelectComboBox").Items.Cast<string>());

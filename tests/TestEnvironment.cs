@@ -13,8 +13,8 @@ using CoreTweet;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
-//Config.xml と ErrorLog.txt を共有するため、テストは順番に実行する
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
+//Config.xml と ErrorLog.txt を共有し、MonoのWinFormsは1つのスレッドで動かすため、テストはすべて1つのスレッドで順番に実行する
+[assembly: CollectionBehavior(CollectionBehavior.CollectionPerAssembly, MaxParallelThreads = 1)]
 
 namespace ComiketCircleCheckListTwitterLink.Tests
 {
@@ -28,10 +28,7 @@ namespace ComiketCircleCheckListTwitterLink.Tests
 
         static TestEnvironment()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            var port = FreePort();
             ApiUrl = "http://127.0.0.1:" + port + "/";
             Environment.SetEnvironmentVariable("TWITTER_API_URL", ApiUrl);
 
@@ -54,6 +51,15 @@ namespace ComiketCircleCheckListTwitterLink.Tests
             Environment.SetEnvironmentVariable("BROWSER", "sh " + Path.GetFullPath("browser.sh"));
         }
 
+        public static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
         private static bool Listening(int port)
         {
             try
@@ -74,15 +80,37 @@ namespace ComiketCircleCheckListTwitterLink.Tests
             return Regex.Match(page, "id=\"pin\">(\\d+)<").Groups[1].Value;
         }
 
-        //サインイン済みの Config.xml を書いて、MainForm を作る
-        public static MainForm OpenMainForm()
+        //サインイン済みの Config.xml を書く
+        public static void SignIn()
         {
             var session = OAuth.Authorize(MainForm.ConsumerKey, MainForm.ConsumerKeySercret, "oob");
             var tokens = OAuth.GetTokens(session, ReadPin(session.AuthorizeUri.ToString()));
             Settings.Instance.AccessToken = Convert.ToBase64String(Encoding.UTF8.GetBytes(tokens.AccessToken));
             Settings.Instance.AccessTokenSecret = Convert.ToBase64String(Encoding.UTF8.GetBytes(tokens.AccessTokenSecret));
             Settings.SaveToXmlFile();
-            return new MainForm();
+        }
+
+        //サインインして MainForm を作る。プログラムの MainForm は1つなので、作るたびに増える例外ハンドラの登録は外す
+        public static MainForm OpenMainForm()
+        {
+            SignIn();
+            var form = new MainForm();
+            Application.ThreadException -= MainForm.Application_ThreadException;
+            return form;
+        }
+
+        //1行に1つのスクリーンネームを書いたファイルを、MainForm 自身の読み込みで一覧に入れる
+        public static CheckedListBox Import(MainForm form, params string[] screenNames)
+        {
+            File.WriteAllLines("import.txt", screenNames);
+            Call(form, "ImportUsersToList", "import.txt");
+            return Field<CheckedListBox>(form, "importedUsersCheckedListBox");
+        }
+
+        //スタンドインが持つリスト
+        public static JToken StandInList(string slug)
+        {
+            return StandInData["lists"].Single(l => (string)l["slug"] == slug && (long)l["owner"] == 1001);
         }
 
         //ブラウザに渡されたURLを待って返す
