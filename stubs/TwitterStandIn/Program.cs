@@ -99,7 +99,7 @@ namespace TwitterStandIn
                     Reply(context, 404, "<html><body><p>このページは存在しません。</p></body></html>", "text/html; charset=utf-8");
                     return;
                 }
-                var account = FindUser(new Dictionary<string, string> { { "user_id", (string)data["account"] } });
+                var account = FindUser((string)data["account"]);
                 Reply(context, 200, "<html><body><p>@" + account["screen_name"] + " として連携を許可しました。</p><p>PIN: <code id=\"pin\">" + entry[1] + "</code></p></body></html>", "text/html; charset=utf-8");
             }
             else if (path == "/oauth/access_token")
@@ -113,7 +113,7 @@ namespace TwitterStandIn
                     return;
                 }
                 requestTokens.Remove(token);
-                var account = FindUser(new Dictionary<string, string> { { "user_id", (string)data["account"] } });
+                var account = FindUser((string)data["account"]);
                 var accessToken = account["id"] + "-" + NewToken();
                 accessTokens[accessToken] = new[] { consumerKey, NewToken(), (string)account["id"] };
                 Reply(context, 200, "oauth_token=" + accessToken + "&oauth_token_secret=" + accessTokens[accessToken][1] + "&user_id=" + account["id"] + "&screen_name=" + account["screen_name"], "text/plain");
@@ -127,7 +127,7 @@ namespace TwitterStandIn
                     Reply(context, 401, Error(89, "Invalid or expired token."));
                     return;
                 }
-                var me = FindUser(new Dictionary<string, string> { { "user_id", entry[2] } });
+                var me = FindUser(entry[2]);
                 var status = 200;
                 var result = Api(path.Substring(5, path.Length - 10), me, parameters, ref status);
                 Reply(context, status, result.ToString());
@@ -223,6 +223,11 @@ namespace TwitterStandIn
             return Error(34, "Sorry, that page does not exist.");
         }
 
+        private static JObject FindUser(string userId)
+        {
+            return FindUser(new Dictionary<string, string> { { "user_id", userId } });
+        }
+
         private static JObject FindUser(Dictionary<string, string> parameters)
         {
             return data["users"].Cast<JObject>().FirstOrDefault(u => parameters.ContainsKey("user_id")
@@ -241,7 +246,7 @@ namespace TwitterStandIn
 
         private static JObject ListJson(JToken list)
         {
-            var owner = FindUser(new Dictionary<string, string> { { "user_id", (string)list["owner"] } });
+            var owner = FindUser((string)list["owner"]);
             return new JObject
             {
                 { "id", list["id"] }, { "id_str", (string)list["id"] }, { "name", list["name"] }, { "slug", list["slug"] },
