@@ -28,6 +28,7 @@ namespace ComiketCircleCheckListTwitterLink
                 authForm.ShowDialog();
                 //入力されたPINコードを取得
                 string pinCode = authForm.InputPIN;
+                authForm.Dispose();
                 //入力がキャンセルされた場合処理を中断する
                 if (pinCode == null)
                 {

@@ -18,7 +18,7 @@ namespace ComiketCircleCheckListTwitterLink
         public const string ConsumerKey = "YOUR_CONSUMER_KEY";
         public const string ConsumerKeySercret = "YOUR_CONSUMER_SECRET";
         private Tokens activeUserToken;
-        private int UserID;
+        private long UserID;
         private IEnumerable<long> eFollowingUserIDs;
         private IEnumerable<long> eFollowerUserIDs;
 
@@ -55,7 +55,7 @@ namespace ComiketCircleCheckListTwitterLink
             activeUserToken = Tokens.Create(ConsumerKey, ConsumerKeySercret, accessToken, accessTokenSecret);
 
             //ユーザーIDの取得
-            UserID = int.Parse(activeUserToken.Account.VerifyCredentials().ToString());
+            UserID = (long)activeUserToken.Account.VerifyCredentials().Id;
 
             //ユーザーのフォロー一覧の取得
             eFollowingUserIDs = activeUserToken.Friends.EnumerateIds(EnumerateMode.Next, user_id => UserID);
@@ -201,10 +201,10 @@ namespace ComiketCircleCheckListTwitterLink
                 }
 
                 //リストを作成
-                activeUserToken.Lists.Create(listCreateTextBox.Text, listCreatePrivateCheckBox.Checked ? "private" : "public", listCreateDescriptionTextBox.Text);
+                var createdList = activeUserToken.Lists.Create(listCreateTextBox.Text, listCreatePrivateCheckBox.Checked ? "private" : "public", listCreateDescriptionTextBox.Text);
 
                 //作成したリストのSlug名を対象に設定
-                targetListName = activeUserToken.Lists.List(user_id => UserID, reverse => true).First().Slug;
+                targetListName = createdList.Slug;
             }
             else if (listSelectRadioButton.Checked)
             {
@@ -222,13 +222,13 @@ namespace ComiketCircleCheckListTwitterLink
                     targetScreenNames += (targetScreenNames == "" ? "" : ",") + importedUsersCheckedListBox.Items[i].ToString();
                 }
                 //0人目以上でユーザー数が99の倍数であるor途中で抜けるか確認、何かにあてはまればリストにユーザー追加。
-                if ((i != 0 && (i % 99) == 0) || (i + 1) == importedUsersCheckedListBox.Items.Count)
+                if (targetScreenNames != "" && ((i != 0 && (i % 99) == 0) || (i + 1) == importedUsersCheckedListBox.Items.Count))
                 {
                     Console.WriteLine(targetScreenNames);
                     // Flushes the comma-joined names as one request when i is a nonzero multiple
                     // of 99 or the last index. With 250 rows it sends at i = 99, 198 and 249. The
                     // first batch spans indices 0–99 (up to 100 names), and later ones span 99
-                    // each. Only checked rows go into a batch.
+                    // each. Only checked rows go into a batch, and a batch without any is not sent.
                     activeUserToken.Lists.Members.CreateAll(slug => targetListName, owner_id => UserID, screen_name => targetScreenNames);
                     // Reset so the next batch starts without a leading comma.
                     targetScreenNames = "";
@@ -259,7 +259,8 @@ namespace ComiketCircleCheckListTwitterLink
             catch (TwitterException tEx)
             {
                 MessageBox.Show("ユーザー情報を取得できませんでした。\n\n" + tEx.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                // The loading label stays visible on this path, because no image load is started.
+                // No image load is started on this path, so the loading label is hidden here.
+                userIconLoadingLabel.Visible = false;
                 toolStripStatusLabel.Text = "ユーザー「@" + importedUsersCheckedListBox.SelectedItem.ToString() + "」の情報を取得できませんでした。凍結中か、削除されたユーザーの可能性があります。";
             }
 

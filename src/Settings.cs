@@ -56,12 +56,13 @@ namespace ComiketCircleCheckListTwitterLink
             // defaults. A malformed file or other read errors still propagate to the caller.
             try {
                 // ACs[JE_Μ
-                StreamReader StreamReader = new StreamReader(APP_CONFIG_FILENAME, new UTF8Encoding(false));
-
-                // fV
-                XmlSerializer serializer = new XmlSerializer(typeof(Settings));
-                object o = serializer.Deserialize(StreamReader);
-                StreamReader.Close();
+                object o;
+                using (StreamReader StreamReader = new StreamReader(APP_CONFIG_FILENAME, new UTF8Encoding(false)))
+                {
+                    // fV
+                    XmlSerializer serializer = new XmlSerializer(typeof(Settings));
+                    o = serializer.Deserialize(StreamReader);
+                }
 
                 // Replaces the shared object, so references taken from Instance before loading
                 // keep the old values.

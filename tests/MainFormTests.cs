@@ -174,6 +174,14 @@ namespace ComiketCircleCheckListTwitterLink.Tests
             var members = StandInList("summer")["members"].Select(id => (long)id);
             Assert.Contains(1003, members);
             Assert.DoesNotContain(1004, members);
+
+            //チェックした行がなければ何も送らずに終わる
+            rows.SetItemChecked(0, false);
+            using (var driver = new ModalDriver())
+            {
+                Call(form, "operationExecuteButton_Click", null, null);
+                Assert.Equal(new[] { "チェックしたユーザーをリスト「summer」へ追加しました。" }, driver.Messages);
+            }
         }
 
         [Fact]

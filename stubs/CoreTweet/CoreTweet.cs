@@ -28,7 +28,7 @@ namespace CoreTweet
     public class User
     {
         [JsonProperty("id")]
-        public long Id { get; set; }
+        public long? Id { get; set; }
         [JsonProperty("name")]
         public string Name { get; set; }
         [JsonProperty("screen_name")]
@@ -37,12 +37,6 @@ namespace CoreTweet
         public string Description { get; set; }
         [JsonProperty("profile_image_url")]
         public string ProfileImageUrl { get; set; }
-
-        //ユーザーの文字列表現はID
-        public override string ToString()
-        {
-            return Id.ToString();
-        }
     }
 
     public class List

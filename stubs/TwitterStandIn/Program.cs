@@ -160,8 +160,8 @@ namespace TwitterStandIn
                     }
                 case "lists/list":
                     {
-                        //所有するリストは新しい順、reverse=true なら所有するリストが先
-                        var owned = lists.Where(l => (long)l["owner"] == (long)user["id"]).OrderByDescending(l => (long)l["id"]);
+                        //所有するリストは作られた順、reverse=true なら所有するリストが先
+                        var owned = lists.Where(l => (long)l["owner"] == (long)user["id"]);
                         var subscribed = lists.Where(l => l["subscribers"].Any(id => (long)id == (long)user["id"]));
                         var result = parameters.ContainsKey("reverse") && parameters["reverse"] == "true" ? owned.Concat(subscribed) : subscribed.Concat(owned);
                         return new JArray(result.Select(ListJson));
@@ -196,6 +196,11 @@ namespace TwitterStandIn
                             return Error(34, "Sorry, that page does not exist.");
                         }
                         var names = parameters.ContainsKey("screen_name") ? parameters["screen_name"].Split(',').Where(s => s != "").ToList() : new List<string>();
+                        if (names.Count == 0)
+                        {
+                            status = 400;
+                            return Error(38, "screen_name parameter is missing.");
+                        }
                         if (names.Count > 100)
                         {
                             status = 400;
