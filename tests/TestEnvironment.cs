@@ -110,7 +110,7 @@ namespace ComiketCircleCheckListTwitterLink.Tests
         //スタンドインが持つリスト
         public static JToken StandInList(string slug)
         {
-            return StandInData["lists"].Single(l => (string)l["slug"] == slug && (long)l["owner"] == 1456789012345678901);
+            return StandInData["lists"].Single(l => (string)l["slug"] == slug && (long)l["owner"] == (long)StandInData["account"]);
         }
 
         //ブラウザに渡されたURLを待って返す
