@@ -34,8 +34,8 @@ namespace ComiketCircleCheckListTwitterLink
         private void InitializeUserComponent()
         {
             //Formのタイトルにアプリケーションバージョンを表示
-            var u = Assembly.GetExecutingAssembly().GetName();
-            this.Text = "CCCLink for Twitter Ver." + u.Version;
+            var assemblyName = Assembly.GetExecutingAssembly().GetName();
+            this.Text = "CCCLink for Twitter Ver." + assemblyName.Version;
 
             var utf8EncodingObject = Encoding.GetEncoding("UTF-8");
 
@@ -62,13 +62,13 @@ namespace ComiketCircleCheckListTwitterLink
             eFollowerUserIDs = activeUserToken.Followers.EnumerateIds(EnumerateMode.Next, user_id => UserID);
 
             //ユーザーのリスト一覧を取得し、リスト追加設定へ登録
-            foreach (List u2 in activeUserToken.Lists.List(user_id => UserID, reverse => true))
+            foreach (List list in activeUserToken.Lists.List(user_id => UserID, reverse => true))
             {
                 // The call can return lists the user subscribes to as well as owns. Only owned
                 // lists are offered, since members can only be added to those.
-                if (u2.User.Id == UserID)
+                if (list.User.Id == UserID)
                 {
-                    listSelectComboBox.Items.Add(u2.Slug);
+                    listSelectComboBox.Items.Add(list.Slug);
                 }
             }
 
