@@ -40,9 +40,9 @@ namespace ComiketCircleCheckListTwitterLink
                     var userToken = OAuth.GetTokens(tempToken, pinCode);
                     // Reading the home timeline confirms that the new tokens really work before
                     // anything is written to settings.
-                    var tmp = userToken.Statuses.HomeTimeline();
+                    var homeTimeline = userToken.Statuses.HomeTimeline();
                     //認証OKの場合設定を書き込む
-                    if (tmp != null)
+                    if (homeTimeline != null)
                     {
                         MessageBox.Show("認証に成功しました！", "認証", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         var enc = System.Text.Encoding.GetEncoding("UTF-8");
