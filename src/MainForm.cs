@@ -88,7 +88,7 @@ namespace ComiketCircleCheckListTwitterLink
         {
             // Relative path, so it is resolved against the current working directory, not the
             // executable's folder.
-            if (File.Exists("Config.xml"))
+            if (File.Exists(Settings.APP_CONFIG_FILENAME))
             {
                 return true;
             }
