@@ -16,7 +16,7 @@ namespace ComiketCircleCheckListTwitterLink
         public static bool RegistUserAccount()
         {
             //tokenを取得
-            OAuth.OAuthSession tempToken = OAuth.Authorize(MainForm.ConsumerKey, MainForm.ConsumerKeySercret, "oob");
+            OAuth.OAuthSession tempToken = OAuth.Authorize(MainForm.ConsumerKey, MainForm.ConsumerKeySecret, "oob");
             MessageBox.Show("アカウントが登録されていません。認証してください。", "初回起動処理", MessageBoxButtons.OK, MessageBoxIcon.Information);
             UrlOpener.Open(tempToken.AuthorizeUri.ToString());
             // The same request token is reused on every pass, so a mistyped PIN can be entered

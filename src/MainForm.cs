@@ -16,7 +16,7 @@ namespace ComiketCircleCheckListTwitterLink
     public partial class MainForm : Form
     {
         public const string ConsumerKey = "YOUR_CONSUMER_KEY";
-        public const string ConsumerKeySercret = "YOUR_CONSUMER_SECRET";
+        public const string ConsumerKeySecret = "YOUR_CONSUMER_SECRET";
         private Tokens activeUserToken;
         private long UserID;
         private IEnumerable<long> eFollowingUserIDs;
@@ -52,7 +52,7 @@ namespace ComiketCircleCheckListTwitterLink
             var accessTokenSecret = utf8EncodingObject.GetString(Convert.FromBase64String(Settings.Instance.AccessTokenSecret));
 
             //トークン作成
-            activeUserToken = Tokens.Create(ConsumerKey, ConsumerKeySercret, accessToken, accessTokenSecret);
+            activeUserToken = Tokens.Create(ConsumerKey, ConsumerKeySecret, accessToken, accessTokenSecret);
 
             //ユーザーIDの取得
             UserID = (long)activeUserToken.Account.VerifyCredentials().Id;

@@ -37,7 +37,7 @@ namespace ComiketCircleCheckListTwitterLink.Tests
 
             //Config.xml のトークンはスタンドインで使える
             Settings.LoadFromXmlFile();
-            var tokens = Tokens.Create(MainForm.ConsumerKey, MainForm.ConsumerKeySercret,
+            var tokens = Tokens.Create(MainForm.ConsumerKey, MainForm.ConsumerKeySecret,
                 Encoding.UTF8.GetString(Convert.FromBase64String(Settings.Instance.AccessToken)),
                 Encoding.UTF8.GetString(Convert.FromBase64String(Settings.Instance.AccessTokenSecret)));
             Assert.Equal("ccc_checker", tokens.Account.VerifyCredentials().ScreenName);

@@ -83,7 +83,7 @@ namespace ComiketCircleCheckListTwitterLink.Tests
         //サインイン済みの Config.xml を書く
         public static void SignIn()
         {
-            var session = OAuth.Authorize(MainForm.ConsumerKey, MainForm.ConsumerKeySercret, "oob");
+            var session = OAuth.Authorize(MainForm.ConsumerKey, MainForm.ConsumerKeySecret, "oob");
             var tokens = OAuth.GetTokens(session, ReadPin(session.AuthorizeUri.ToString()));
             Settings.Instance.AccessToken = Convert.ToBase64String(Encoding.UTF8.GetBytes(tokens.AccessToken));
             Settings.Instance.AccessTokenSecret = Convert.ToBase64String(Encoding.UTF8.GetBytes(tokens.AccessTokenSecret));
